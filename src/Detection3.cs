@@ -26,7 +26,7 @@ public class Detection3 : MonoBehaviour
 	public GameObject destination_main;
 	public GameObject gui;
 	/// <summary>
-	/// Static, so it keeps its value across scene reloads. Start does not reset it.
+	/// Static, so it keeps its value across scene reloads. Start resets it to full.
 	/// </summary>
 	public static float health1 = 1f;
 	private int lifeCount = 5;
@@ -47,6 +47,7 @@ public class Detection3 : MonoBehaviour
 		cam = GameObject.FindWithTag("GameController2");
 		
 		id = PlayerPrefs.GetInt("BusNo");
+		health1 = 1f;
 		// Resets only the per-level coin tally. The stored PocketMoney total is kept.
 		pocket_money=0;
 		PlayerPrefs.SetInt("end_levelMoney",0);

@@ -43,6 +43,7 @@ public class GamePlayController : MonoBehaviour
 	{
 		lvlNo = PlayerPrefs.GetInt("LevelNo");
 		unLockedLvl = PlayerPrefs.GetInt("LevelOpen");
+		car_detection.parking_count=0;
 		// GetInt returns 0 when LevelNo was never stored, so it is set to 1 and the scene reloads.
 		if(lvlNo == 0)
 		{

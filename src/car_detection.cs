@@ -9,8 +9,8 @@ using System.Collections;
 public class car_detection : MonoBehaviour
 {
 	/// <summary>
-	/// Static, so the count outlives this instance and scene reloads. It is zeroed on a final win
-	/// and when it wraps at 3 in level 4 or 4 in level 5.
+	/// Static, so the count outlives this instance and scene reloads. It is zeroed when a level
+	/// starts, on a final win and when it wraps at 3 in level 4 or 4 in level 5.
 	/// </summary>
 	public static int parking_count=0;
 	public GameObject health;

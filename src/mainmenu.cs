@@ -21,7 +21,7 @@ public class mainmenu : MonoBehaviour
     private bool check1;
     public static bool isBackToMainMenu;
 
-	void Awale()
+	void Awake()
 	{
 		MoPubAds.loadAd( MoPubAds._interstitialOnExit );
 		MoPubAds.loadAd( MoPubAds._interstitialOnGpEndId );
