@@ -482,7 +482,7 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(string methodName)
 		{
-			Engine.Call(this, methodName, null, false);
+			if (!Engine.Call(this, methodName, null, false)) Debug.Log("Coroutine '" + methodName + "' couldn't be started!");
 			return null;
 		}
 
