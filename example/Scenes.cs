@@ -165,6 +165,7 @@ public static class Scenes
 			GameObject parent = i == 3 ? lastBay : i == 4 ? firstBay : Child(levels, bayLevel[i]);
 			yellow[i] = New("yellow " + i, parent);
 			red[i] = New("red " + i, parent, false);
+			yellow[i].transform.position = red[i].transform.position = new Vector3(10 * i - 30, 0, 50);
 		}
 		GameObject hardles1 = New("obstacles 4.1", level4), hardles2 = New("obstacles 4.2", level4, false);
 		GameObject[] hardles5 = { New("obstacles 5.1", level5), New("obstacles 5.2", level5, false), New("obstacles 5.3", level5, false) };
@@ -300,8 +301,8 @@ public static class Scenes
 		Button("Pause", hud, gpui.OnButtonPause);
 		GameObject[] inside = { New("inside view 0", null, false), New("inside view 1", null, false), New("inside view 2", null, false) };
 		GameObject innerView = New("inner view", c, false);
-		Ambulance_select select = Add<Ambulance_select>("Inside view", hud);
-		Button(select.gameObject, select.OnButtonPressed);
+		Ambulance_select select = Add<Ambulance_select>("ambulance select");
+		Button("Inside view", hud, select.OnButtonPressed);
 		select.ambulances = buses;
 		select.internal_view1 = inside[0];
 		select.internal_view2 = inside[1];
@@ -327,7 +328,7 @@ public static class Scenes
 		lamps.light = new[] { Child(buses[0], 0), Child(buses[1], 0), Child(buses[2], 0) };
 		lamps.lights2 = new[] { streetLight };
 		gpc.light_btn = lamps.gameObject;
-		gpc.rewind_btns = new[] { Button("Rewind", hud, firstRewind.lftprs), Button("Fail rewind", fail, firstRewind.lftprs) };
+		gpc.rewind_btns = new[] { Button("Rewind", fail, firstRewind.lftprs), New("rewind icon", fail) };
 		GameObject userBtn = Button("Destination", hud, first.OnPress);
 		foreach (GameObject bus in buses) bus.GetComponent<Detection3>().user_btn = userBtn;
 	}
@@ -340,6 +341,7 @@ public static class Scenes
 	{
 		GameObject bus = New(name);
 		bus.AddComponent<Rigidbody>();
+		bus.AddComponent<BoxCollider>().size = new Vector3(2, 2, 5);
 		bus.AddComponent<AudioSource>();
 		VehicleControl drive = bus.AddComponent<VehicleControl>();
 		drive.gearSlider = gear;
