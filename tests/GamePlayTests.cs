@@ -72,11 +72,13 @@ public class GamePlayTests : GameTest
 	[Fact]
 	public void J19_pause_resume_restart_and_main_menu()
 	{
-		Play(1);
+		GameObject bus = Play(4);
 		Player.Tap("Pause");
 		Assert.True(On("pause") && !On("game controls") && Time.timeScale == 0);
 		Player.Tap("Resume");
 		Assert.True(!On("pause") && On("game controls") && Time.timeScale == 1);
+		Player.Bump(bus, "parked car");
+		Park(bus);
 		Player.Key(KeyCode.Escape);
 		Assert.True(On("pause"));
 		GameObject old = Go("pause");
@@ -84,7 +86,9 @@ public class GamePlayTests : GameTest
 		Player.Tap("Restart");
 		Engine.Frame();
 		Assert.NotSame(old, Go("pause"));
-		Assert.True(On("mission") && ParkingInside.points == 0 && Pref("LevelNo") == 1);
+		Assert.True(On("mission") && ParkingInside.points == 0 && Pref("LevelNo") == 4);
+		Assert.Equal(1, Detection3.health1);
+		Assert.Equal("0/2", Text("parking count"));
 		Player.Tap("Play");
 		Player.Key(KeyCode.Escape);
 		Player.Tap("Main menu");

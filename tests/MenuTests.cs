@@ -268,4 +268,18 @@ public class MenuTests : GameTest
 			Assert.Equal(before + 200 * (pack - 5), Coins);
 		}
 	}
+
+	[Fact]
+	public void J36_showroom_vehicle_and_wheels_turn_and_the_camera_orbits()
+	{
+		Load("MainMenu");
+		Transform cam = Go("Main Camera").transform;
+		Vector3 start = cam.position;
+		Engine.Frames(9);
+		Assert.Equal(0.0872f, Go("showroom ambulance").transform.forward.x, 3);
+		Assert.Equal(-0.5f, Go("wheel 0").transform.forward.z, 3);
+		Vector3 look = Go("showroom ambulance").transform.position + new Vector3(0, 1, 0) - cam.position;
+		Assert.True(Vector3.Dot(cam.forward, look.normalized) > 0.99f);
+		Assert.NotEqual(start, cam.position);
+	}
 }
