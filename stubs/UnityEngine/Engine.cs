@@ -22,7 +22,7 @@ namespace UnityEngine
 		static bool loading;
 		static int pending = -1;
 		internal static double time;
-		public static int frameCount;
+		static int frameCount;
 
 		/// <summary>Adds a scene in build order; a scene of the same name is replaced.</summary>
 		public static void AddScene(string name, Action build)
@@ -44,7 +44,6 @@ namespace UnityEngine
 			frameCount++;
 			Time.deltaTime = Time.timeScale / 60f;
 			time += Time.deltaTime;
-			Time.time = (float)time;
 			foreach (MonoBehaviour b in behaviours.ToArray())
 			{
 				if (Runs(b) && !b.started)

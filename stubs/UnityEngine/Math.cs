@@ -94,11 +94,6 @@ namespace UnityEngine
 			return Axis(0, 1, 0, y) * Axis(1, 0, 0, x) * Axis(0, 0, 1, z);
 		}
 
-		public static Quaternion Euler(Vector3 angles)
-		{
-			return Euler(angles.x, angles.y, angles.z);
-		}
-
 		static Quaternion Axis(float ax, float ay, float az, float degrees)
 		{
 			double half = degrees * Math.PI / 360;
@@ -173,11 +168,6 @@ namespace UnityEngine
 			}
 			float s2 = (float)Math.Sqrt(1 + f.z - r.x - u.y) * 2;
 			return new Quaternion((f.x + r.z) / s2, (f.y + u.z) / s2, s2 / 4, (r.y - u.x) / s2);
-		}
-
-		public static Quaternion LookRotation(Vector3 forward)
-		{
-			return LookRotation(forward, Vector3.up);
 		}
 	}
 

@@ -11,7 +11,6 @@ namespace UnityEngine
 	{
 		public static float timeScale = 1;
 		public static float deltaTime;
-		public static float time;
 	}
 
 	public enum KeyCode
