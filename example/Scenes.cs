@@ -140,7 +140,7 @@ public static class Scenes
 		Slider[] gears = new Slider[5];
 		for (int i = 0; i < 5; i++)
 		{
-			controls[i] = New("controls " + i, i < 4 ? gpui.busControls : gpui.gameControls, i == 4);
+			controls[i] = New("controls " + i, i < 4 ? gpui.busControls : gpui.gameControls, false);
 			gears[i] = Add<Slider>("gear " + i, controls[i]);
 		}
 		gpui.lvlsImages = New("level images", c);
@@ -293,7 +293,6 @@ public static class Scenes
 		shake.ShakeDuration = 0.5f;
 		shake.enabled = false;
 		cam.AddComponent<AudioSource>();
-		New("map camera").AddComponent<FollowTarget>().target = buses[0].transform;
 
 		// The buttons of the game controls.
 		Detection3 first = buses[0].GetComponent<Detection3>();
@@ -301,8 +300,10 @@ public static class Scenes
 		Button("Pause", hud, gpui.OnButtonPause);
 		GameObject[] inside = { New("inside view 0", null, false), New("inside view 1", null, false), New("inside view 2", null, false) };
 		GameObject innerView = New("inner view", c, false);
-		Ambulance_select select = Add<Ambulance_select>("ambulance select");
-		Button("Inside view", hud, select.OnButtonPressed);
+		// Outside the game controls, so that it starts with the level and the camera follows the
+		// vehicle from the first frame.
+		Ambulance_select select = Add<Ambulance_select>("Inside view", c);
+		Button(select.gameObject, select.OnButtonPressed);
 		select.ambulances = buses;
 		select.internal_view1 = inside[0];
 		select.internal_view2 = inside[1];

@@ -350,11 +350,11 @@ public class GamePlayTests : GameTest
 		Assert.True(On("inside view 2") && On("inner view"));
 		Player.Tap("Inside view");
 		Assert.False(On("inside view 2") || On("inner view"));
-		Engine.Find<CAMERA_ANGLES>().camera2();
-		Engine.Frame();
+		Go("controls 3").SetActive(true);
+		Player.Tap("Camera 2");
 		Assert.Equal(Go("ambulance 4").transform.position + Camera.views[1], Camera.transform.position);
-		Engine.Find<camera_angles2>().CAMERA();
-		Engine.Frame();
+		Go("controls 4").SetActive(true);
+		Player.Tap("Camera 3");
 		Assert.Equal(Go("ambulance 5").transform.position + Camera.views[1], Camera.transform.position);
 	}
 
