@@ -123,8 +123,10 @@ public class BusStopTests : GameTest
 		Assert.False(On("door"));
 		Go("Main Camera").GetComponent<VehicleCamera>().enabled = false;
 		bus.GetComponent<Rigidbody>().isKinematic = true;
+		bus.GetComponent<AudioSource>().enabled = false;
 		Engine.Seconds(1);
 		Assert.True(Go("Main Camera").GetComponent<VehicleCamera>().enabled && !bus.GetComponent<Rigidbody>().isKinematic);
+		Assert.True(bus.GetComponent<AudioSource>().enabled);
 		door.OnBtnDoor();
 		Engine.Seconds(1);
 		Assert.True(On("leaving") && Go("leaving").GetComponent<hoMove>().enabled);
