@@ -34,23 +34,78 @@ public class VehicleCamera : MonoBehaviour
 		view = v;
 	}
 
-	void ChangeTarget () { Follow (ambulances[0], 0); }
-	void ChangeTarget0 () { Follow (ambulances[1], 0); }
-	void ChangeTarget1 () { Follow (ambulances[2], 0); }
+	void ChangeTarget ()
+	{
+		Follow (ambulances[0], 0);
+	}
 
-	void view1 () { view = 1; }
-	void view2 () { view = 2; }
-	void view3 () { view = 3; }
+	void ChangeTarget0 ()
+	{
+		Follow (ambulances[1], 0);
+	}
 
-	void again_change () { Follow (ambulance_new, 0); }
-	void last_angle1 () { Follow (ambulance_new, 1); }
-	void last_angle2 () { Follow (ambulance_new, 2); }
-	void last_angle3 () { Follow (ambulance_new, 3); }
+	void ChangeTarget1 ()
+	{
+		Follow (ambulances[2], 0);
+	}
 
-	void again_change1 () { Follow (ambulance2, 0); }
-	void last_angle11 () { Follow (ambulance2, 1); }
-	void last_angle21 () { Follow (ambulance2, 2); }
-	void last_angle31 () { Follow (ambulance2, 3); }
+	void view1 ()
+	{
+		view = 1;
+	}
 
-	void SetLastTarget () { Follow (destination, 0); }
+	void view2 ()
+	{
+		view = 2;
+	}
+
+	void view3 ()
+	{
+		view = 3;
+	}
+
+	void again_change ()
+	{
+		Follow (ambulance_new, 0);
+	}
+
+	void last_angle1 ()
+	{
+		Follow (ambulance_new, 1);
+	}
+
+	void last_angle2 ()
+	{
+		Follow (ambulance_new, 2);
+	}
+
+	void last_angle3 ()
+	{
+		Follow (ambulance_new, 3);
+	}
+
+	void again_change1 ()
+	{
+		Follow (ambulance2, 0);
+	}
+
+	void last_angle11 ()
+	{
+		Follow (ambulance2, 1);
+	}
+
+	void last_angle21 ()
+	{
+		Follow (ambulance2, 2);
+	}
+
+	void last_angle31 ()
+	{
+		Follow (ambulance2, 3);
+	}
+
+	void SetLastTarget ()
+	{
+		Follow (destination, 0);
+	}
 }
