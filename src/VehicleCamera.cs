@@ -2,8 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The follow camera on the MainCamera. The game's scripts pick its target and view by message;
-/// each LateUpdate it stands at the target's position plus the view offset turned with the target,
-/// looking at it.
+/// each Update, before iTween's shake on the same camera turns it, it stands at the target's
+/// position plus the view offset turned with the target, looking at it.
 /// </summary>
 public class VehicleCamera : MonoBehaviour
 {
@@ -18,7 +18,7 @@ public class VehicleCamera : MonoBehaviour
 	public Transform target;
 	int view;
 
-	void LateUpdate ()
+	void Update ()
 	{
 		if (target == null)
 		{

@@ -304,6 +304,8 @@ public class GamePlayTests : GameTest
 		Assert.Equal(0, Gear(bus).value);
 		Engine.Frame();
 		Assert.True(bus.transform.position.z < failedAt);
+		Transform cam = Go("Main Camera").transform;
+		Assert.NotEqual(Quaternion.LookRotation(bus.transform.position - cam.position, Vector3.up), cam.rotation);
 		Engine.Seconds(11);
 		Assert.Equal(failedAt - 100, bus.transform.position.z, 0);
 		Assert.Equal(1, Bar);
@@ -338,6 +340,7 @@ public class GamePlayTests : GameTest
 		foreach (int view in views)
 		{
 			Player.Tap("Camera");
+			Engine.Frame();
 			Assert.Equal(bus.transform.position + Camera.views[view], Camera.transform.position);
 		}
 		Player.Tap("Camera");
@@ -345,6 +348,7 @@ public class GamePlayTests : GameTest
 		Player.Tap("Camera");
 		Assert.False(On("inside view 2"));
 		Player.Tap("Camera");
+		Engine.Frame();
 		Assert.Equal(bus.transform.position + Camera.views[1], Camera.transform.position);
 		Player.Tap("Inside view");
 		Assert.True(On("inside view 2") && On("inner view"));
@@ -352,9 +356,11 @@ public class GamePlayTests : GameTest
 		Assert.False(On("inside view 2") || On("inner view"));
 		Go("controls 3").SetActive(true);
 		Player.Tap("Camera 2");
+		Engine.Frame();
 		Assert.Equal(Go("ambulance 4").transform.position + Camera.views[1], Camera.transform.position);
 		Go("controls 4").SetActive(true);
 		Player.Tap("Camera 3");
+		Engine.Frame();
 		Assert.Equal(Go("ambulance 5").transform.position + Camera.views[1], Camera.transform.position);
 	}
 
@@ -391,7 +397,6 @@ public class GamePlayTests : GameTest
 		Engine.Frame();
 		Assert.Equal(0.21f, Bar);
 		Transform cam = Go("Main Camera").transform;
-		cam.GetComponent<VehicleCamera>().enabled = false;
 		Quaternion rest = cam.rotation;
 		cam.GetComponent<CameraShake>().enabled = true;
 		Engine.Frames(2);
