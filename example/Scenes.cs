@@ -100,18 +100,16 @@ public static class Scenes
 
 	static void GamePlay()
 	{
-		// The GameController comes first, so that GamePlayController.Start runs last and leaves
-		// time running while the mission types.
-		GameObject ui = New("GameController");
-		ui.tag = "GameController";
-		GamePlayUIController gpui = ui.AddComponent<GamePlayUIController>();
-		SetAllForLevels setAll = ui.AddComponent<SetAllForLevels>();
-		gpui.audioSource = ui.AddComponent<AudioSource>();
 		GameObject controller = New("GameController2");
 		controller.tag = "GameController2";
 		GamePlayController gpc = controller.AddComponent<GamePlayController>();
 		TimeController clock = controller.AddComponent<TimeController>();
 		controller.AddComponent<AudioSource>();
+		GameObject ui = New("GameController");
+		ui.tag = "GameController";
+		GamePlayUIController gpui = ui.AddComponent<GamePlayUIController>();
+		SetAllForLevels setAll = ui.AddComponent<SetAllForLevels>();
+		gpui.audioSource = ui.AddComponent<AudioSource>();
 
 		// Panels in the order the scripts index them.
 		GameObject c = New("Canvas");

@@ -128,15 +128,16 @@ public class GamePlayUIController : MonoBehaviour
 
 
 	/// <summary>
-	/// Each pass waits t seconds, adds one character, then starts itself again. The chain stops
-	/// once missionOne sets isMissionTyping.
+	/// Each pass waits t seconds of real time, as Starter has frozen time until Play, adds one
+	/// character, then starts itself again. The chain stops once missionOne sets isMissionTyping.
 	/// </summary>
 	IEnumerator MissionCorutine(float t,string str)
 	{
 		
 		if (!isMissionTyping)
 		{	
-			yield return new WaitForSeconds(t);
+			float end = Time.realtimeSinceStartup + t;
+			while (Time.realtimeSinceStartup < end) yield return null;
 			audioSource.audio.PlayOneShot(clip);
 			
 			missionOne (str);

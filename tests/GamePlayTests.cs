@@ -56,7 +56,7 @@ public class GamePlayTests : GameTest
 		PlayerPrefs.SetInt("LevelNo", 4);
 		PlayerPrefs.SetInt("BusNo", 2);
 		Load("GamePlay");
-		Assert.True(On("mission") && !On("game controls") && !On("controls 2"));
+		Assert.True(On("mission") && !On("game controls") && !On("controls 2") && Time.timeScale == 0);
 		Engine.Seconds(1);
 		string mission = "Drive and park two ambulances on two different highlighted parking spots one by one";
 		Assert.Equal(mission.Substring(0, 10), Text("mission text"));

@@ -44,6 +44,7 @@ namespace UnityEngine
 			frameCount++;
 			Time.deltaTime = Time.timeScale / 60f;
 			time += Time.deltaTime;
+			Time.realtimeSinceStartup += 1 / 60f;
 			foreach (MonoBehaviour b in behaviours.ToArray())
 			{
 				if (Runs(b) && !b.started)

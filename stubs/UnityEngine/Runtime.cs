@@ -11,6 +11,7 @@ namespace UnityEngine
 	{
 		public static float timeScale = 1;
 		public static float deltaTime;
+		public static float realtimeSinceStartup;
 	}
 
 	public enum KeyCode
