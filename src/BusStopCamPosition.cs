@@ -26,9 +26,8 @@ public class BusStopCamPosition : MonoBehaviour
 	{
 		if(clicked)
 		{
-			// Image clamps fillAmount to 0..1, so adding the lerp result fills the bar within a
-			// frame or two. For example, at 0.5 it adds about 0.508 and clamps to 1.
-			fuelBar.fillAmount += Mathf.Lerp(fuelBar.fillAmount,1,Time.deltaTime);		
+			// Each frame the bar moves the deltaTime share of the way left to full.
+			fuelBar.fillAmount = Mathf.Lerp(fuelBar.fillAmount,1,Time.deltaTime);		
 		}
 		// Only levels 3 and 5 have a fuel collider. It is switched on each frame while
 		// ParkingInside.y is 1.

@@ -44,11 +44,13 @@ public class GamePlayController : MonoBehaviour
 		lvlNo = PlayerPrefs.GetInt("LevelNo");
 		unLockedLvl = PlayerPrefs.GetInt("LevelOpen");
 		car_detection.parking_count=0;
-		// GetInt returns 0 when LevelNo was never stored, so it is set to 1 and the scene reloads.
+		// GetInt returns 0 when LevelNo was never stored, so it is set to 1 and the scene reloads,
+		// which sets the level up.
 		if(lvlNo == 0)
 		{
 			PlayerPrefs.SetInt("LevelNo",1);
 			Application.LoadLevel(Application.loadedLevel);
+			return;
 		}
 		if(lvlNo == 1 || lvlNo == 2 || lvlNo == 3)
 		{

@@ -18,7 +18,7 @@ public class TrafficCollision : MonoBehaviour {
 		fwd = transform.TransformDirection(Vector3.forward); 
 		if (Physics.Raycast (transform.position, fwd, out hit, 25)) 
 		{
-			Debug.DrawRay(transform.position,hit.point,Color.red);
+			Debug.DrawRay(transform.position,hit.point - transform.position,Color.red);
 			if(hit.collider.tag=="Traffic"|| hit.collider.tag=="PBus")
 			{
 				transform.GetComponent<hoMove>().Pause();

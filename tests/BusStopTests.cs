@@ -90,7 +90,7 @@ public class BusStopTests : GameTest
 		Assert.True(On("fuel button") && On("fuel bar") && !On("door button"));
 		cam.OnBtnFuel();
 		Engine.Frames(6);
-		Assert.Equal(1, cam.fuelBar.fillAmount);
+		Assert.Equal(0.096f, cam.fuelBar.fillAmount, 3);
 		Engine.Seconds(1);
 		Assert.True(!On("fuel button") && !On("fuel bar") && Go("Main Camera").GetComponent<VehicleCamera>().enabled);
 		Assert.True(!bus.GetComponent<Rigidbody>().isKinematic && bus.GetComponent<AudioSource>().enabled);
