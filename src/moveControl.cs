@@ -33,7 +33,7 @@ public class moveControl : MonoBehaviour
 	
 	void Update()
 	{
-		if (Time.timeScale != 0 && GamePlayUIController.isStart && Time.timeScale != 0)
+		if (Time.timeScale != 0 && GamePlayUIController.isStart)
 		{
 			if (timer <= 0)
 			{
