@@ -226,7 +226,7 @@ public class GamePlayUIController : MonoBehaviour
 		// Child 5 is the hint panel. The game stays frozen, with controls hidden, until OnBtnOk.
 		allPanels.transform.GetChild (5).gameObject.SetActive(true);
 		Time.timeScale = 0;
-		insText.text = ins.ToString ();
+		insText.text = ins;
 		HideControls();
 	}
 

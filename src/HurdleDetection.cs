@@ -73,7 +73,7 @@ public class HurdleDetection : MonoBehaviour
 	public void Hit(int damage)
 	{
 		health = health - damage;
-		healthBar.fillAmount = (float)(health)/(float)(maxHealth);
+		healthBar.fillAmount = (float)health/maxHealth;
 		if (health == 0) 
 		{
 			GameObject.FindWithTag("GameController2").GetComponent<GamePlayController>().Failed();

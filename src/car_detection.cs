@@ -52,7 +52,7 @@ public class car_detection : MonoBehaviour
 								health.GetComponent<UnityEngine.UI.Image> ().fillAmount = 0;
 								health.SetActive (false);
 								// Kinematic freezes the body so it stays in the bay once parked.
-								transform.rigidbody.isKinematic = (true);
+								transform.rigidbody.isKinematic = true;
 								if (PlayerPrefs.GetInt ("LevelNo") == 1) {
 										
 										yellow_parkings [0].SetActive (false);
@@ -105,7 +105,7 @@ public class car_detection : MonoBehaviour
 			
 			health.GetComponent<UnityEngine.UI.Image> ().fillAmount = 0;
 			health.SetActive (false);
-			transform.rigidbody.isKinematic=(true);
+			transform.rigidbody.isKinematic=true;
 			if(PlayerPrefs.GetInt ("LevelNo") == 1)
 			{
 				
