@@ -50,7 +50,7 @@ public class BusStopTests : GameTest
 	}
 
 	[Fact]
-	public void J30_bus_stop_snaps_the_bus_and_hands_the_camera_to_the_door_button()
+	public void bus_stop_snaps_the_bus_and_hands_the_camera_to_the_door_button()
 	{
 		GameObject bus = Play(1);
 		ParkingInside stop = Stop(2);
@@ -73,7 +73,7 @@ public class BusStopTests : GameTest
 	}
 
 	[Fact]
-	public void J30_second_stop_of_level_3_fuels_the_bus()
+	public void second_stop_of_level_3_fuels_the_bus()
 	{
 		GameObject bus = Play(3);
 		ParkingInside stop = Stop(3);
@@ -97,7 +97,7 @@ public class BusStopTests : GameTest
 	}
 
 	[Fact]
-	public void J31_doors_let_passengers_board_and_leave_and_the_last_one_out_wins()
+	public void doors_let_passengers_board_and_leave_and_the_last_one_out_wins()
 	{
 		GameObject bus = Play(1);
 		BusDoorOpenClose door = bus.AddComponent<BusDoorOpenClose>();
@@ -135,7 +135,7 @@ public class BusStopTests : GameTest
 	}
 
 	[Fact]
-	public void J31_on_level_4_passengers_leave_by_the_other_group_and_the_second_stop_boards()
+	public void on_level_4_passengers_leave_by_the_other_group_and_the_second_stop_boards()
 	{
 		GameObject bus = Play(4);
 		BusDoorOpenClose door = bus.AddComponent<BusDoorOpenClose>();
@@ -159,7 +159,7 @@ public class BusStopTests : GameTest
 	}
 
 	[Fact]
-	public void J32_gate_opens_then_its_button_comes_back_and_the_next_press_closes()
+	public void gate_opens_then_its_button_comes_back_and_the_next_press_closes()
 	{
 		GateOpener gate = null;
 		Scene(() =>
@@ -183,7 +183,7 @@ public class BusStopTests : GameTest
 	}
 
 	[Fact]
-	public void J33_van_and_trailer_snap_into_the_bay_and_win()
+	public void van_and_trailer_snap_into_the_bay_and_win()
 	{
 		Play(1);
 		ParkingTruck bay = Add<ParkingTruck>("truck bay");
@@ -206,7 +206,7 @@ public class BusStopTests : GameTest
 	}
 
 	[Fact]
-	public void J34_hurdles_cost_points_and_health_on_leaving_and_fail_at_zero()
+	public void hurdles_cost_points_and_health_on_leaving_and_fail_at_zero()
 	{
 		GameObject bus = Play(1);
 		HurdleDetection hurdle = bus.AddComponent<HurdleDetection>();
@@ -231,7 +231,7 @@ public class BusStopTests : GameTest
 	}
 
 	[Fact]
-	public void J35_traffic_waits_while_traffic_or_the_bus_is_ahead()
+	public void traffic_waits_while_traffic_or_the_bus_is_ahead()
 	{
 		hoMove car = null;
 		GameObject ahead = null;

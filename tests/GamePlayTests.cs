@@ -26,7 +26,7 @@ public class GamePlayTests : GameTest
 	}
 
 	[Fact]
-	public void J17_level_setup_sets_sky_weather_level_and_the_chosen_vehicle()
+	public void level_setup_sets_sky_weather_level_and_the_chosen_vehicle()
 	{
 		PlayerPrefs.SetInt("BusNo", 1);
 		Load("GamePlay");
@@ -51,7 +51,7 @@ public class GamePlayTests : GameTest
 	}
 
 	[Fact]
-	public void J18_mission_types_a_letter_each_tenth_of_a_second_until_play()
+	public void mission_types_a_letter_each_tenth_of_a_second_until_play()
 	{
 		PlayerPrefs.SetInt("LevelNo", 4);
 		PlayerPrefs.SetInt("BusNo", 2);
@@ -70,7 +70,7 @@ public class GamePlayTests : GameTest
 	}
 
 	[Fact]
-	public void J19_pause_resume_restart_and_main_menu()
+	public void pause_resume_restart_and_main_menu()
 	{
 		GameObject bus = Play(4);
 		Player.Tap("Pause");
@@ -96,7 +96,7 @@ public class GamePlayTests : GameTest
 	}
 
 	[Fact]
-	public void J19_next_level_goes_to_the_next_level()
+	public void next_level_goes_to_the_next_level()
 	{
 		Park(Play(1));
 		Player.Tap("Next level");
@@ -106,7 +106,7 @@ public class GamePlayTests : GameTest
 	}
 
 	[Fact]
-	public void J20_a_hint_freezes_time_until_ok()
+	public void a_hint_freezes_time_until_ok()
 	{
 		Play(1);
 		Engine.Find<GamePlayUIController>().ShowInsText("Mind the gate");
@@ -118,7 +118,7 @@ public class GamePlayTests : GameTest
 	}
 
 	[Fact]
-	public void J21_J25_clock_runs_from_play_and_stops_when_the_level_fails()
+	public void clock_runs_from_play_and_stops_when_the_level_fails()
 	{
 		GameObject bus = Play(1);
 		Engine.Seconds(2);
@@ -135,7 +135,7 @@ public class GamePlayTests : GameTest
 	}
 
 	[Fact]
-	public void J21_clock_waits_for_play()
+	public void clock_waits_for_play()
 	{
 		PlayerPrefs.SetInt("LevelNo", 1);
 		Load("GamePlay");
@@ -144,7 +144,7 @@ public class GamePlayTests : GameTest
 	}
 
 	[Fact]
-	public void J22_gear_lever_drives_and_arrows_turn_until_the_body_is_kinematic()
+	public void gear_lever_drives_and_arrows_turn_until_the_body_is_kinematic()
 	{
 		GameObject bus = Play(1);
 		Gear(bus).value = 1;
@@ -165,7 +165,7 @@ public class GamePlayTests : GameTest
 	}
 
 	[Fact]
-	public void J23_car_and_barrier_hits_cost_coins_and_health()
+	public void car_and_barrier_hits_cost_coins_and_health()
 	{
 		GameObject bus = Play(1);
 		Coins = 100;
@@ -185,7 +185,7 @@ public class GamePlayTests : GameTest
 	}
 
 	[Fact]
-	public void J23_the_fifth_hit_or_the_ground_fails_the_level_half_a_second_later()
+	public void the_fifth_hit_or_the_ground_fails_the_level_half_a_second_later()
 	{
 		GameObject bus = Play(1);
 		for (int hit = 0; hit < 4; hit++) Player.Bump(bus, "parked car");
@@ -204,7 +204,7 @@ public class GamePlayTests : GameTest
 	}
 
 	[Fact]
-	public void J23_parking_trigger_snaps_the_vehicle_and_the_destination_button_turns_the_camera()
+	public void parking_trigger_snaps_the_vehicle_and_the_destination_button_turns_the_camera()
 	{
 		GameObject bus = Play(1);
 		Player.Enter(bus, "Ambulance_parking");
@@ -220,7 +220,7 @@ public class GamePlayTests : GameTest
 	}
 
 	[Fact]
-	public void J24_the_bay_fills_while_the_front_is_in_it_and_empties_when_it_leaves()
+	public void the_bay_fills_while_the_front_is_in_it_and_empties_when_it_leaves()
 	{
 		GameObject bus = Play(1);
 		Image bar = Go("parking bar").GetComponent<Image>();
@@ -238,7 +238,7 @@ public class GamePlayTests : GameTest
 	}
 
 	[Fact]
-	public void J25_replaying_an_earlier_level_pays_but_unlocks_nothing()
+	public void replaying_an_earlier_level_pays_but_unlocks_nothing()
 	{
 		PlayerPrefs.SetInt("LevelOpen", 3);
 		Park(Play(1));
@@ -249,7 +249,7 @@ public class GamePlayTests : GameTest
 	}
 
 	[Fact]
-	public void J26_level_4_parks_two_ambulances_one_by_one()
+	public void level_4_parks_two_ambulances_one_by_one()
 	{
 		GameObject bus = Play(4);
 		Park(bus);
@@ -267,7 +267,7 @@ public class GamePlayTests : GameTest
 	}
 
 	[Fact]
-	public void J26_level_5_swaps_twice_and_wins_at_the_third_bay()
+	public void level_5_swaps_twice_and_wins_at_the_third_bay()
 	{
 		Park(Play(5));
 		Assert.Equal("1/3", Text("parking count"));
@@ -288,7 +288,7 @@ public class GamePlayTests : GameTest
 	}
 
 	[Fact]
-	public void J27_rewind_steps_back_over_the_last_10_seconds_then_pauses()
+	public void rewind_steps_back_over_the_last_10_seconds_then_pauses()
 	{
 		GameObject bus = Play(1);
 		Gear(bus).value = 1;
@@ -316,7 +316,7 @@ public class GamePlayTests : GameTest
 	}
 
 	[Fact]
-	public void J27_a_rewind_within_the_first_10_seconds_goes_back_to_the_start()
+	public void a_rewind_within_the_first_10_seconds_goes_back_to_the_start()
 	{
 		GameObject bus = Play(1);
 		Gear(bus).value = 1;
@@ -332,7 +332,7 @@ public class GamePlayTests : GameTest
 	}
 
 	[Fact]
-	public void J28_camera_buttons_cycle_the_views_and_the_inside_view()
+	public void camera_buttons_cycle_the_views_and_the_inside_view()
 	{
 		GameObject bus = Play(1, 2);
 		Assert.Equal(bus.transform, Camera.target);
@@ -365,7 +365,7 @@ public class GamePlayTests : GameTest
 	}
 
 	[Fact]
-	public void J29_light_buttons_toggle_the_vehicle_light_and_the_street_light()
+	public void light_buttons_toggle_the_vehicle_light_and_the_street_light()
 	{
 		GameObject bus = Play(4, 1);
 		GameObject light = bus.transform.GetChild(0).gameObject;
@@ -380,7 +380,7 @@ public class GamePlayTests : GameTest
 	}
 
 	[Fact]
-	public void J36_arrows_face_their_targets_and_the_movers_move()
+	public void arrows_face_their_targets_and_the_movers_move()
 	{
 		GameObject bus = Play(2);
 		Engine.Frame();
@@ -409,7 +409,7 @@ public class GamePlayTests : GameTest
 	}
 
 	[Fact]
-	public void J37_front_sensor_makes_a_detect_trigger_solid_and_the_back_one_hides_it()
+	public void front_sensor_makes_a_detect_trigger_solid_and_the_back_one_hides_it()
 	{
 		Play(1);
 		Player.Enter(Go("front"), "detect");

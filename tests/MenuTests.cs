@@ -11,7 +11,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void J1_first_start_gives_60_coins_and_the_banner_and_the_way_back_shows_an_ad()
+	public void first_start_gives_60_coins_and_the_banner_and_the_way_back_shows_an_ad()
 	{
 		Load("MainMenu");
 		Engine.Frame();
@@ -26,7 +26,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void J3_J4_more_apps_opens_the_store_page_and_feedback_a_mail()
+	public void more_apps_opens_the_store_page_and_feedback_a_mail()
 	{
 		Load("MainMenu");
 		Player.Tap("More apps");
@@ -36,7 +36,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void J5_escape_asks_to_exit_no_goes_back_yes_quits()
+	public void escape_asks_to_exit_no_goes_back_yes_quits()
 	{
 		Load("MainMenu");
 		Player.Key(KeyCode.Escape);
@@ -54,7 +54,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void J6_ads_are_removed_for_2000_coins_and_stay_removed()
+	public void ads_are_removed_for_2000_coins_and_stay_removed()
 	{
 		Coins = 2500;
 		Load("MainMenu");
@@ -78,7 +78,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void J6_remove_button_needs_2000_coins_and_back_buttons_restore_the_menu()
+	public void remove_button_needs_2000_coins_and_back_buttons_restore_the_menu()
 	{
 		Coins = 1999;
 		Load("MainMenu");
@@ -93,7 +93,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void J7_paid_coin_packs_add_200_to_1000_and_close_the_dialog()
+	public void paid_coin_packs_add_200_to_1000_and_close_the_dialog()
 	{
 		Load("MainMenu");
 		mainmenu menu = Engine.Find<mainmenu>();
@@ -112,7 +112,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void J8_showroom_starts_on_the_free_model()
+	public void showroom_starts_on_the_free_model()
 	{
 		Coins = 60;
 		PlayerPrefs.SetInt("BusNo", 2);
@@ -126,7 +126,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void J9_next_and_previous_wrap_over_the_models_and_show_the_price()
+	public void next_and_previous_wrap_over_the_models_and_show_the_price()
 	{
 		Load("VehicleSelection");
 		string[] price = { "Free", "500 Coins", "700 Coins" };
@@ -148,7 +148,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void J10_buying_takes_the_price_when_the_coins_suffice()
+	public void buying_takes_the_price_when_the_coins_suffice()
 	{
 		Coins = 1300;
 		Load("VehicleSelection");
@@ -165,7 +165,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void J10_too_few_coins_buy_nothing()
+	public void too_few_coins_buy_nothing()
 	{
 		Coins = 699;
 		Load("VehicleSelection");
@@ -178,7 +178,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void J11_back_goes_to_the_main_menu()
+	public void back_goes_to_the_main_menu()
 	{
 		Load("VehicleSelection");
 		Player.Tap("Back");
@@ -186,7 +186,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void J12_level_selection_keeps_open_levels_within_1_to_5_and_shows_the_ad_and_exit_dialog()
+	public void level_selection_keeps_open_levels_within_1_to_5_and_shows_the_ad_and_exit_dialog()
 	{
 		Load("LevelSelection");
 		Assert.Equal(1, Pref("LevelOpen"));
@@ -198,7 +198,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void J13_only_open_levels_take_clicks()
+	public void only_open_levels_take_clicks()
 	{
 		PlayerPrefs.SetInt("LevelOpen", 2);
 		Load("LevelSelection");
@@ -216,7 +216,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void J14_back_and_escape_leave_the_level_selection()
+	public void back_and_escape_leave_the_level_selection()
 	{
 		Load("LevelSelection");
 		Player.Click("back");
@@ -227,7 +227,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void J15_all_levels_unlock_for_800_coins()
+	public void all_levels_unlock_for_800_coins()
 	{
 		Coins = 900;
 		Load("LevelSelection");
@@ -240,7 +240,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void J15_below_800_coins_the_buy_coin_buttons_lead_back_to_the_unlock_panel()
+	public void below_800_coins_the_buy_coin_buttons_lead_back_to_the_unlock_panel()
 	{
 		Coins = 799;
 		foreach (string buy in new[] { "buy 200", "buy 400", "buy 600" })
@@ -258,7 +258,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void J16_paid_coin_packs_add_200_400_600()
+	public void paid_coin_packs_add_200_400_600()
 	{
 		Load("LevelSelection");
 		for (int pack = 6; pack <= 8; pack++)
@@ -270,7 +270,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void J36_showroom_vehicle_and_wheels_turn_and_the_camera_orbits()
+	public void showroom_vehicle_and_wheels_turn_and_the_camera_orbits()
 	{
 		Load("MainMenu");
 		Transform cam = Go("Main Camera").transform;

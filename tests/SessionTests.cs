@@ -5,7 +5,7 @@ using Xunit;
 public class SessionTests : GameTest
 {
 	[Fact]
-	public void J2_J11_J13_J25_first_session_plays_from_the_menu_to_a_win()
+	public void first_session_plays_from_the_menu_to_a_win()
 	{
 		Program.Session();
 		Assert.Equal("GamePlay", Application.loadedLevelName);
