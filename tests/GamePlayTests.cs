@@ -51,7 +51,7 @@ public class GamePlayTests : GameTest
 	}
 
 	[Fact]
-	public void mission_types_a_letter_each_tenth_of_a_second_until_play()
+	public void mission_types_about_a_letter_each_tenth_of_a_second_until_play()
 	{
 		PlayerPrefs.SetInt("LevelNo", 4);
 		PlayerPrefs.SetInt("BusNo", 2);
@@ -59,8 +59,10 @@ public class GamePlayTests : GameTest
 		Assert.True(On("mission") && !On("game controls") && !On("controls 2") && Time.timeScale == 0);
 		Engine.Seconds(1);
 		string mission = "Drive and park two ambulances on two different highlighted parking spots one by one";
-		Assert.Equal(mission.Substring(0, 10), Text("mission text"));
-		Engine.Seconds(8);
+		// A real-time wait ends on a frame boundary, after 6 or 7 frames as the float clock rounds.
+		Assert.InRange(Text("mission text").Length, 60 / 7, 10);
+		Assert.StartsWith(Text("mission text"), mission);
+		Engine.Seconds(9);
 		Assert.Equal(mission, Text("mission text"));
 		Assert.Equal(mission.Length + 1, Go("GameController").GetComponent<AudioSource>().played.Count);
 		Assert.False(GamePlayUIController.isTime);

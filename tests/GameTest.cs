@@ -31,6 +31,7 @@ public abstract class GameTest
 		MoPubAds.lastShown = Application.openedURL = null;
 		Application.quit = false;
 		Time.timeScale = 1;
+		Time.realtimeSinceStartup = 0;
 		Engine.errors.Clear();
 		Engine.log.Clear();
 		Scenes.Register();
