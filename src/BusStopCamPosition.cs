@@ -46,7 +46,7 @@ public class BusStopCamPosition : MonoBehaviour
 	{
 		// clicked is never cleared, so the bar keeps filling every frame after the first press.
 		clicked = true;
-		StartCoroutine(WWWWait());
+		StartCoroutine(FinishFueling());
 	}
 	public void Parked ()
 	{
@@ -57,20 +57,20 @@ public class BusStopCamPosition : MonoBehaviour
 			if(ParkingInside.y == 2)
 			{
 
-				StartCoroutine(WWWait());
+				StartCoroutine(ShowFuelButton());
 			}
 			else
 			{
-				StartCoroutine(WWait());
+				StartCoroutine(ShowDoorButton());
 			}
 		}
 		else
 		{
-			StartCoroutine(WWait());
+			StartCoroutine(ShowDoorButton());
 		}
 	}
 
-    IEnumerator WWait()
+    IEnumerator ShowDoorButton()
     {
         yield return new WaitForSeconds(1);
         GetComponent<VehicleCamera>().enabled= false;
@@ -84,7 +84,7 @@ public class BusStopCamPosition : MonoBehaviour
 		GameObject.FindWithTag("GameController").transform.GetComponent<GamePlayUIController>().ShowInsText("Open bus doors for tourists.");
 		
     }
-	IEnumerator WWWait()
+	IEnumerator ShowFuelButton()
 	{
 
 				yield return new WaitForSeconds(1);
@@ -99,7 +99,7 @@ public class BusStopCamPosition : MonoBehaviour
 	/// After one second, hides the fuel UI and gives control back. Camera follow, bus physics and
 	/// bus audio are re-enabled, found by the "MainCamera" and "PBus" tags.
 	/// </summary>
-	IEnumerator WWWWait()
+	IEnumerator FinishFueling()
 	{
 		yield return new WaitForSeconds(1);
 		btnFuel.gameObject.SetActive(false);

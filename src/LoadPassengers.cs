@@ -32,9 +32,9 @@ public class LoadPassengers : MonoBehaviour {
 	{
 
 
-		StartCoroutine(WWait());
+		StartCoroutine(SendPassengersP2());
 	}
-	IEnumerator WWait()
+	IEnumerator SendPassengersP2()
 	{
 		yield return new WaitForSeconds(1f);
 
@@ -51,9 +51,9 @@ public class LoadPassengers : MonoBehaviour {
 	{
 		
 		
-		StartCoroutine(WWWait());
+		StartCoroutine(SendPassengersP3());
 	}
-	IEnumerator WWWait()
+	IEnumerator SendPassengersP3()
 	{
 		yield return new WaitForSeconds(1f);
 		
