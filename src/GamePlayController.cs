@@ -63,7 +63,7 @@ public class GamePlayController : MonoBehaviour
 			rainParticle.gameObject.SetActive(true);
 			light.SetActive(false);	
 			parking_count.gameObject.SetActive(true);
-			check = true;
+			showTwoBays = true;
 			light_btn.SetActive(true);
 		}
 		if(lvlNo == 5)
@@ -72,7 +72,7 @@ public class GamePlayController : MonoBehaviour
 			rainParticle.gameObject.SetActive(true);
 			light.SetActive(false);
 			parking_count.gameObject.SetActive(true);
-			check1 = true;
+			showThreeBays = true;
 			light_btn.SetActive(true);
 		}
 		// Exactly five level children are expected. Level 1 maps to child 0.
@@ -85,11 +85,11 @@ public class GamePlayController : MonoBehaviour
 		// Resets time because Win and Failed leave timeScale at 0.
 		Time.timeScale = 1;
 	}
-	bool check;
-	bool check1;
+	bool showTwoBays;
+	bool showThreeBays;
 	void  Update()
 	{
-		if(check)
+		if(showTwoBays)
 		{
 			// Level 4 shows the count out of 2 and wraps to 0 at 3. Level 5 shows it out of 3 and
 			// wraps at 4.
@@ -99,7 +99,7 @@ public class GamePlayController : MonoBehaviour
 				car_detection.parking_count=0;
 			}
 		}
-		if(check1)
+		if(showThreeBays)
 		{
 			parking_count.text = car_detection.parking_count+"/3";
 			if(car_detection.parking_count ==4)
