@@ -11,7 +11,7 @@ public class lights : MonoBehaviour
     public GameObject[] light;
 	public GameObject[] lights2;
     public float id;
-	bool p=false,q=false,a=false,b=false;
+	bool lightOn=false,lightOff=false,lights2On=false,lights2Off=false;
     void Start()
     {
         // Read once at Start; only ids 0, 1 and 2 have a light.
@@ -21,7 +21,7 @@ public class lights : MonoBehaviour
     void Update()
     {
 		// Handlers only raise flags; the change happens on the next Update.
-		if(p)
+		if(lightOn)
 		{
 					if(id==0)
 					{
@@ -41,9 +41,9 @@ public class lights : MonoBehaviour
 					}
 		            // i holds the state, 0 off and 1 on, so the next OnPress does the opposite.
 		            i = i + 1;
-					p=false;
+					lightOn=false;
 		}
-		if(q)
+		if(lightOff)
 		{
 			if(id==0)
 			{
@@ -64,25 +64,25 @@ public class lights : MonoBehaviour
 		        {
 		            i = 0;
 		        }
-			q=false;
+			lightOff=false;
 		}
 				if(PlayerPrefs.GetInt("LevelNo")==4)
 		{
-			if(a)
+			if(lights2On)
 			{
 			
 				lights2[0].SetActive(true);
 				count=count+1;
-				a=false;
+				lights2On=false;
 			}
-			if(b)
+			if(lights2Off)
 			{
 				lights2[0].SetActive(false);
 				if(count==1)
 				{
 					count=0;
 				}
-				b=false;
+				lights2Off=false;
 			}
 		}
     }
@@ -90,22 +90,22 @@ public class lights : MonoBehaviour
     {
         if (i == 0)
         {
-            p=true;
+            lightOn=true;
         }
         if (i == 1)
         {
-			q=true;
+			lightOff=true;
         }
     }
 		public void lights_ftn()
 		{
 			if(count==0)
 			{
-			a=true;
+			lights2On=true;
 			}
 			if(count==1)
 			{
-			b=true;
+			lights2Off=true;
 			}
 
 		}
