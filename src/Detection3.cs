@@ -9,7 +9,7 @@ public class Detection3 : MonoBehaviour
 {
 	public AudioClip failSound1;
 	public AudioClip crash;
-	GameObject cam;
+	GameObject controller;
 	public GameObject arrow;
 	public GameObject Parking_Ref;
 	public GameObject destination;
@@ -44,7 +44,7 @@ public class Detection3 : MonoBehaviour
 	public GameObject parkingArrow;
 	void Start () {
 
-		cam = GameObject.FindWithTag("GameController2");
+		controller = GameObject.FindWithTag("GameController2");
 		
 		id = PlayerPrefs.GetInt("BusNo");
 		health1 = 1f;
@@ -187,7 +187,7 @@ public class Detection3 : MonoBehaviour
 		yield return new WaitForSeconds(0.5f);
 		GetComponent<car_detection>().alert.SetActive(false);
 		GetComponent<car_detection>().alert2.SetActive(false);
-		cam.GetComponent<GamePlayController>().Failed();
+		controller.GetComponent<GamePlayController>().Failed();
 		GetComponent<Rigidbody>().isKinematic =true;
 		Time.timeScale=0;
 		

@@ -14,7 +14,7 @@ public class car_detection : MonoBehaviour
 	/// </summary>
 	public static int parking_count=0;
 	public GameObject health;
-	private GameObject cam;
+	private GameObject controller;
 	public GameObject health_main;
 	public GameObject yellow_parking,Redparking;
 	/// <summary>
@@ -36,7 +36,7 @@ public class car_detection : MonoBehaviour
 	
 	void Start () 
 	{
-		cam=GameObject.FindWithTag ("GameController2");
+		controller=GameObject.FindWithTag ("GameController2");
 	}
 	 
 	void Update ()
@@ -207,7 +207,7 @@ public class car_detection : MonoBehaviour
 						
 						canvas_controls[4].SetActive(false);
 						yield return new WaitForSeconds(0.5f);
-						cam.GetComponent<GamePlayController> ().Win ();
+						controller.GetComponent<GamePlayController> ().Win ();
 						
 						GetComponent<Rigidbody>().isKinematic=true;
 						// The static counter is cleared so a replay starts from the first bay.
@@ -230,7 +230,7 @@ public class car_detection : MonoBehaviour
 				GetComponent<Detection3>().arrow.SetActive(false);
 				
 				yield return new WaitForSeconds(0.5f);
-				cam.GetComponent<GamePlayController> ().Win ();
+				controller.GetComponent<GamePlayController> ().Win ();
 				GetComponent<Rigidbody>().isKinematic=true;
 				parking_count=0;
 				Time.timeScale=0f;
@@ -258,7 +258,7 @@ public class car_detection : MonoBehaviour
 		{
 			
 		yield return new WaitForSeconds(0.5f);
-		cam.GetComponent<GamePlayController> ().Win ();
+		controller.GetComponent<GamePlayController> ().Win ();
 			GetComponent<Rigidbody>().isKinematic=true;
 		parking_count=0;
 		Time.timeScale=0f;
