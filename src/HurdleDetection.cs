@@ -25,7 +25,6 @@ public class HurdleDetection : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		Image healthBar = GetComponent<Image>();
 	}
 
 	public void OnCollisionEnter(Collision col)
